@@ -7,6 +7,7 @@ public class nextLevel : MonoBehaviour {
 		AdManager.Instance.ShowInterstitial ();
         // The next level is the next scene in build order.
         int next = SceneManager.GetActiveScene().buildIndex + 1;
+        PlayerPrefs.SetInt("nextlvl", next);
         SceneManager.LoadScene(next, LoadSceneMode.Single);
     }
 }
