@@ -108,13 +108,13 @@ public class Component {
 	public T GetComponentInChildren<T>() {
 		foreach (GameObject o in GameObject.all.Prepend(gameObject))
 			for (Transform t = o.transform; t != null; t = t.parent)
-				if (t == transform && o.GetComponent<T>() != null) return o.GetComponent<T>();
+				if (t == transform && o.GetComponent<T>() is T c) return c;
 		return default;
 	}
 
 	public T GetComponentInParent<T>() {
 		for (Transform t = transform; t != null; t = t.parent)
-			if (t.GetComponent<T>() != null) return t.GetComponent<T>();
+			if (t.GetComponent<T>() is T c) return c;
 		return default;
 	}
 
