@@ -16,7 +16,7 @@ public 	bool attached = false;
 		m = j.motor;
 	}
 	private 	void OnTriggerEnter2D(Collider2D other){
-	if( 	other.GetComponent<Collider2D>().tag.Equals("Player")){
+	if( 	other.tag.Equals("Player")){
 			bite = true;
 			// Each player entry while unattached queues another attach call.
 			if(attached == false)
